@@ -1,0 +1,8 @@
+namespace OAService.Domain.Costanti;
+
+public class Costanti
+{
+    public Costanti()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace OAService.Domain.Entita;
+public class User : BaseEntity
+{
+
+
+    public User()
+    {
+    }
+}
