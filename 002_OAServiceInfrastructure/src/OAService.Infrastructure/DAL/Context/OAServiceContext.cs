@@ -1,4 +1,5 @@
 using Microsoft.EntityFrameworkCore;
+using OAService.Domain.Entita;
 
 namespace OAService.Infrastructure.DAL.Context
 {
@@ -12,6 +13,17 @@ namespace OAService.Infrastructure.DAL.Context
 
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {
+        }
+
+        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        {
+            modelBuilder.Entity<User>(b =>
+            {
+                b.ToTable("Utente");
+                b.Property(u => u.Id).HasColumnOrder(1);
+                b.HasOne<User>().WithMany().HasForeignKey(u => u.IdUtenteCreazione);
+                b.HasOne<User>().WithMany().HasForeignKey(u => u.IdUtenteModifica);
+            });
         }
     }
 }

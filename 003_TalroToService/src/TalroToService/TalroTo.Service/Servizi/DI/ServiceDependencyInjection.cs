@@ -10,6 +10,7 @@ namespace OAService.Service.Servizi.DI
         public static IServiceCollection AddServices(this IServiceCollection services)
         {
             services.AddScoped<IManagerServiceOA, ManagerServiceOA>();
+            services.AddScoped<IUtenteServiceOA, UtenteServiceOA>();
             return services;
         }
     }

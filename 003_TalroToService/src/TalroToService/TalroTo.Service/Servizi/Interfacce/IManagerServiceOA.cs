@@ -1,0 +1,6 @@
+namespace OAService.Service.Servizi.Interfacce
+{
+    public interface IManagerServiceOA
+    {
+    }
+}
