@@ -29,13 +29,23 @@ var servizio = scope.ServiceProvider.GetRequiredService<IUtenteServiceOA>();
 for (int i = 0; i < 3; i++)
     await servizio.Salva(new User(), amministratore.Id);
 
-var utenti = (await servizio.RicercaQueryable(u => u.IdUtenteCreazione == amministratore.Id, ordinamento: q => q.OrderBy(u => u.DataCreazione))).ToList();
+var utenti = await Creati(false);
 Console.WriteLine("Utenti creati dal primo:");
 utenti.ForEach(Stampa);
 
-var trovato = await servizio.RicercaPer(u => u.Id == utenti[0].Id);
-Console.Write("RicercaPer del primo creato: ");
-Stampa(trovato!);
+var trovato = (await servizio.RicercaPer(u => u.Id == utenti[0].Id))!;
+Console.Write("RicercaPer del primo creato:");
+Stampa(trovato);
+
+await servizio.Salva(trovato, amministratore.Id);
+await servizio.Elimina(utenti[1].Id, amministratore.Id);
+Console.WriteLine("Modificato il primo creato ed eliminato il secondo, una ricerca semplice trova:");
+(await Creati(false)).ForEach(Stampa);
+Console.WriteLine("Con ignoraFiltri:");
+(await Creati(true)).ForEach(Stampa);
+
+async Task<List<User>> Creati(bool ignoraFiltri) =>
+    (await servizio.RicercaQueryable(u => u.IdUtenteCreazione == amministratore.Id, ordinamento: q => q.OrderBy(u => u.DataCreazione), ignoraFiltri: ignoraFiltri)).ToList();
 
 static void Stampa(User u) =>
     Console.WriteLine($"  {u.Id} creato {u.DataCreazione:s} da {u.IdUtenteCreazione}, modificato {u.DataModifica:s} da {u.IdUtenteModifica}, eliminato {u.Eliminato}");

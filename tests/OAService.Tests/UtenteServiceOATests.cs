@@ -65,6 +65,37 @@ public class UtenteServiceOATests : IDisposable
     }
 
     [Fact]
+    public async Task Salva_UtenteEsistente_RegistraLaModificaETieneLaCreazione()
+    {
+        var amministratore = await PrimoUtente();
+        var creato = await _servizio.Salva(new User(), amministratore.Id);
+        var letto = (await _servizio.RicercaPer(u => u.Id == creato.Id))!;
+        var modificatore = await _servizio.Salva(new User(), amministratore.Id);
+
+        await _servizio.Salva(letto, modificatore.Id);
+
+        var trovato = (await _servizio.RicercaPer(u => u.Id == creato.Id))!;
+        Assert.Equal(modificatore.Id, trovato.IdUtenteModifica);
+        Assert.NotNull(trovato.DataModifica);
+        Assert.Equal(amministratore.Id, trovato.IdUtenteCreazione);
+        Assert.Equal(creato.DataCreazione, trovato.DataCreazione);
+    }
+
+    [Fact]
+    public async Task Elimina_NascondeLUtenteTrannePerIgnoraFiltri()
+    {
+        var amministratore = await PrimoUtente();
+        var creato = await _servizio.Salva(new User(), amministratore.Id);
+
+        await _servizio.Elimina(creato.Id, amministratore.Id);
+
+        Assert.Null(await _servizio.RicercaPer(u => u.Id == creato.Id));
+        var trovato = await _servizio.RicercaPer(u => u.Id == creato.Id, ignoraFiltri: true);
+        Assert.NotNull(trovato);
+        Assert.True(trovato.Eliminato);
+    }
+
+    [Fact]
     public async Task Salva_CreatoreCheNonEUnUtente_ERifiutato()
     {
         await Assert.ThrowsAsync<DbUpdateException>(() => _servizio.Salva(new User(), Guid.NewGuid()));

@@ -20,6 +20,7 @@ namespace OAService.Infrastructure.DAL.Context
             modelBuilder.Entity<User>(b =>
             {
                 b.ToTable("Utente");
+                b.HasQueryFilter(u => !u.Eliminato);
                 b.Property(u => u.Id).HasColumnOrder(1);
                 b.HasOne<User>().WithMany().HasForeignKey(u => u.IdUtenteCreazione);
                 b.HasOne<User>().WithMany().HasForeignKey(u => u.IdUtenteModifica);

@@ -26,6 +26,9 @@ namespace OAService.Infrastructure.DAL.Repository
         {
             IQueryable<T> query = _dbSet;
 
+            if (ignoraFiltri)
+            { query = query.IgnoreQueryFilters(); }
+
             if (filtro != null)
             { query = query.Where(filtro); }
 

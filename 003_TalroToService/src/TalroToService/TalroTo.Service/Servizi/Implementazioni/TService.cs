@@ -45,6 +45,8 @@ namespace OAService.Service.Servizi.Implementazioni
             {
                 await _repository.Put(entita);
             }
+            else
+            { _repository.Update(entita); }
 
             await _unitOfWork.Salva();
             return entita;
