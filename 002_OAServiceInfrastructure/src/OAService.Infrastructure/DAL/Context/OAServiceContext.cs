@@ -13,6 +13,8 @@ namespace OAService.Infrastructure.DAL.Context
 
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {
+            if (!optionsBuilder.IsConfigured)
+            { optionsBuilder.UseSqlServer(); }
         }
 
         protected override void OnModelCreating(ModelBuilder modelBuilder)
