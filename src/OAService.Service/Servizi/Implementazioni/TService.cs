@@ -18,19 +18,19 @@ namespace OAService.Service.Servizi.Implementazioni
             _repository = _unitOfWork.GetRepository<TEntita>();
         }
 
-        public async Task<IQueryable<TEntita>> RicercaQueryable(Expression<Func<TEntita, bool>>? filtro = null, Func<IQueryable<TEntita>, IIncludableQueryable<TEntita, object>>? include = null, Func<IQueryable<TEntita>, IOrderedQueryable<TEntita>>? ordinamento = null, bool solaLettura = true, bool ignoraFiltri = false, Expression<Func<TEntita, TEntita>>? select = null)
+        public async Task<IQueryable<TEntita>> RicercaQueryable(Expression<Func<TEntita, bool>>? filtro = null, Func<IQueryable<TEntita>, IIncludableQueryable<TEntita, object>>? includi = null, Func<IQueryable<TEntita>, IOrderedQueryable<TEntita>>? ordinamento = null, bool solaLettura = true, bool ignoraFiltri = false, Expression<Func<TEntita, TEntita>>? select = null)
         {
-            return await _repository.RicercaQueryable(filtro, include, ordinamento, solaLettura, ignoraFiltri, select);
+            return await _repository.RicercaQueryable(filtro, includi, ordinamento, solaLettura, ignoraFiltri, select);
         }
 
-        public async Task<List<TEntita>> Ricerca(Expression<Func<TEntita, bool>>? filtro = null, Func<IQueryable<TEntita>, IIncludableQueryable<TEntita, object>>? include = null, Func<IQueryable<TEntita>, IOrderedQueryable<TEntita>>? ordinamento = null, bool solaLettura = true, bool ignoraFiltri = false, Expression<Func<TEntita, TEntita>>? select = null)
+        public async Task<List<TEntita>> Ricerca(Expression<Func<TEntita, bool>>? filtro = null, Func<IQueryable<TEntita>, IIncludableQueryable<TEntita, object>>? includi = null, Func<IQueryable<TEntita>, IOrderedQueryable<TEntita>>? ordinamento = null, bool solaLettura = true, bool ignoraFiltri = false, Expression<Func<TEntita, TEntita>>? select = null)
         {
-            return (await _repository.RicercaQueryable(filtro, include, ordinamento, solaLettura, ignoraFiltri, select)).ToList();
+            return (await _repository.RicercaQueryable(filtro, includi, ordinamento, solaLettura, ignoraFiltri, select)).ToList();
         }
 
-        public async Task<TEntita?> RicercaPer(Expression<Func<TEntita, bool>>? filtro = null, Func<IQueryable<TEntita>, IIncludableQueryable<TEntita, object>>? include = null, Func<IQueryable<TEntita>, IOrderedQueryable<TEntita>>? ordinamento = null, bool solaLettura = true, bool ignoraFiltri = false, Expression<Func<TEntita, TEntita>>? select = null)
+        public async Task<TEntita?> RicercaPer(Expression<Func<TEntita, bool>>? filtro = null, Func<IQueryable<TEntita>, IIncludableQueryable<TEntita, object>>? includi = null, Func<IQueryable<TEntita>, IOrderedQueryable<TEntita>>? ordinamento = null, bool solaLettura = true, bool ignoraFiltri = false, Expression<Func<TEntita, TEntita>>? select = null)
         {
-            return (await _repository.RicercaQueryable(filtro, include, ordinamento, solaLettura, ignoraFiltri, select)).FirstOrDefault();
+            return (await _repository.RicercaQueryable(filtro, includi, ordinamento, solaLettura, ignoraFiltri, select)).FirstOrDefault();
         }
 
         public async Task<TEntita> Salva(TEntita entita, Guid idUtente)
